@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SoundControl : MonoBehaviour
+{
+    //音量控制條
+    public Slider newVolume;
+
+    //取得圖示
+    public Image muteImage;
+
+    //取得音源
+    private AudioSource audioSource;
+
+    private bool muteState;
+    private float preVolume;
+    // Start is called before the first frame update
+    void Start()
+    {
+        audioSource = GameObject.FindGameObjectWithTag("Sound").GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Copies the source volume into the slider every frame, so changes made elsewhere show up.
+        newVolume.value = audioSource.volume;
+    }
+    
+    public void VolumeChanged()
+    {
+        // Moving the slider above zero while muted counts as unmuting.
+        if(muteState && newVolume.value != 0)
+        {
+            muteImage.sprite = Resources.Load<Sprite>("unmute");
+            muteState = false;
+        }
+
+        audioSource.volume = newVolume.value;
+    }
+
+    public void MuteClick()
+    {
+        muteState = !muteState;
+
+        if (muteState)
+        {
+            // Saved so the next mute click can restore it.
+            preVolume = audioSource.volume;
+            audioSource.volume = 0;
+            muteImage.sprite = Resources.Load<Sprite>("mute");
+        }
+        else
+        {
+            audioSource.volume = preVolume;
+            muteImage.sprite = Resources.Load<Sprite>("unmute");
+        }
+    }
+
+}

@@ -19,11 +19,13 @@ public class GameReporter : MonoBehaviour
         // Captured once at Start, so the saved time is the timer value at that moment, not at
         // round end.
         time=TimeUp.m_seconds;   
-        // A missing key gives an empty string, which JsonUtility turns into null, so nothing loads
-        // and the list stays as it is.
+        // A missing key gives an empty string, which JsonUtility turns into null, so the list
+        // starts empty, as after DeleteAll.
         if(JsonUtility.FromJson<PlayerList>(PlayerPrefs.GetString("playerlist"))!=null){
             PlayerDataList = JsonConvert.DeserializeObject<List<PlayerData>>(JsonUtility.FromJson<PlayerList>(PlayerPrefs.GetString("playerlist")).playerdata);
             
+        }else{
+            PlayerDataList=new List<PlayerData>();
         }
     }
 

@@ -29,12 +29,17 @@ public static class Play
     }
 
     /// <summary>Plays the lines and returns what the game printed.</summary>
-    public static string Run(this Host host, params string[] lines)
+    public static string Run(this Host host, params string[] lines) => Capture(() =>
+    {
+        foreach (string line in lines) host.Do(line);
+    });
+
+    public static string Capture(Action action)
     {
         var output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);
-        try { foreach (string line in lines) host.Do(line); }
+        try { action(); }
         finally { Console.SetOut(console); }
         return output.ToString();
     }
@@ -59,7 +64,7 @@ public static class Play
     /// <summary>Loads the slot, sets the round's length and trainee, and starts the round.</summary>
     public static void Begin(this Host host, int seconds, string name = "Amy", int slot = 1)
     {
-        host.Run("click Load", $"click Load{slot}", "click Back", "click Setting", "type Input_Min 0", $"type Input_Sec {seconds}",
+        host.Run("click Load", $"click Load{slot}", "click Back", "click Setting", $"type Input_Min {seconds / 60}", $"type Input_Sec {seconds % 60}",
             "click SetTime", $"type InputName {name}", "click SetName", "click Back", "click Start");
         at = -1;
     }

@@ -19,6 +19,8 @@ public class GameReporter : MonoBehaviour
         // Captured once at Start, so the saved time is the timer value at that moment, not at
         // round end.
         time=TimeUp.m_seconds;   
+        // Each round saves only the drinks made in it.
+        playerreport.Clear();
         // A missing key gives an empty string, which JsonUtility turns into null, so the list
         // starts empty, as after DeleteAll.
         if(JsonUtility.FromJson<PlayerList>(PlayerPrefs.GetString("playerlist"))!=null){
@@ -59,7 +61,7 @@ public class GameReporter : MonoBehaviour
             playerdrink.Add(RandomDrink.Rdrink);
     }
     /// <summary>
-    /// Appends one row per round; nothing here clears playerreport, which PlayerName.SetName does.
+    /// Appends one row per round with the drinks in playerreport, which Start clears.
     /// </summary>
     public static void AddMistakeReportToList(){  
         PlayerData playerdata=new PlayerData

@@ -61,11 +61,12 @@ public static class Play
         host.Run($"click Save{slot}", "click Back");
     }
 
-    /// <summary>Loads the slot, sets the round's length and trainee, and starts the round.</summary>
+    /// <summary>Loads the slot, sets the round's length and the trainee, if named, and starts the round.</summary>
     public static void Begin(this Host host, int seconds, string name = "Amy", int slot = 1)
     {
-        host.Run("click Load", $"click Load{slot}", "click Back", "click Setting", $"type Input_Min {seconds / 60}", $"type Input_Sec {seconds % 60}",
-            "click SetTime", $"type InputName {name}", "click SetName", "click Back", "click Start");
+        host.Run("click Load", $"click Load{slot}", "click Back", "click Setting", $"type Input_Min {seconds / 60}", $"type Input_Sec {seconds % 60}", "click SetTime");
+        if (name != null) host.Run($"type InputName {name}", "click SetName");
+        host.Run("click Back", "click Start");
         at = -1;
     }
 

@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>The history of rounds, practice of the drinks missed, and the parts no button runs.</summary>
 public class ReportTests
 {
-    /// <summary>Amy misses one drink on slot 1, then Bob misses two on slot 2; opens the report.</summary>
+    /// <summary>Amy misses one drink on slot 1, then two on slot 2; opens the report.</summary>
     static Host TwoRounds(out string amyMissed)
     {
         var host = Play.Start();
@@ -17,7 +17,7 @@ public class ReportTests
         amyMissed = RandomDrink.Rdrink;
         host.Run("wait 3", "click Title");
         host.Slot(2, Play.GreenTea);
-        host.Begin(7, "Bob", 2);
+        host.Begin(7, null, 2);
         host.Walk("收銀");
         host.Run("key Space", "click Submit", "click Submit", "wait 3", "click Report");
         return host;
@@ -29,8 +29,9 @@ public class ReportTests
         var host = TwoRounds(out _);
         string shown = host.Run("show");
         Assert.Contains("使用者:Amy  使用食譜:1  時間(總秒數):7  正確:0  錯誤:1", shown);
-        Assert.Contains("使用者:Bob  使用食譜:2  時間(總秒數):7  正確:0  錯誤:2", shown);
-        shown = host.Run("click 使用者:Bob", "show");
+        Assert.Contains("使用者:Amy  使用食譜:2  時間(總秒數):7  正確:0  錯誤:2", shown);
+        shown = host.Run("click 使用食譜:2", "show");
+        Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("飲品:")));
         Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("飲品:綠茶") && l.Contains("是否正確:錯誤")));
         Assert.Contains("[button] Practice", shown);
         shown = host.Run("click Close", "show");
@@ -45,9 +46,9 @@ public class ReportTests
     public void RowsSiblingIndexPicksItsRoundAndTheDigitAfterItsRecipeWordItsSlot()
     {
         var host = TwoRounds(out _);
-        host.Run("click 使用者:Bob");
+        host.Run("click 使用食譜:2");
         Assert.Equal((1, 2), (GetNum.clickNum, HistoryManager.nowRecipe));
-        host.Run("click Close", "click 使用者:Amy");
+        host.Run("click Close", "click 使用食譜:1");
         Assert.Equal((0, 1), (GetNum.clickNum, HistoryManager.nowRecipe));
     }
 
@@ -55,7 +56,7 @@ public class ReportTests
     public void PracticeOrdersOnlyTheDrinksMissedInThatRound()
     {
         var host = TwoRounds(out string missed);
-        Assert.Contains("== Screen_Game ==", host.Run("click 使用者:Amy", "click Practice"));
+        Assert.Contains("== Screen_Game ==", host.Run("click 使用食譜:1", "click Practice"));
         Assert.Equal(new[] { missed }, GameLoad.DrinkLoad);
         Assert.Equal(missed, Assert.Single(GameLoad.DrinkDicLoad).drinksave);
         Assert.Contains("飲品:" + missed, host.Run("show"));

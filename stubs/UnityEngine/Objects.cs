@@ -45,7 +45,7 @@ namespace UnityEngine
         // A reference into the copied tree points at its copy, listeners included.
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
             {
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -59,12 +59,11 @@ namespace UnityEngine
             }
         }
 
-        public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
+        /// <summary>The scripts destroy whole objects only.</summary>
+        public static void Destroy(Object obj) => Engine.destroyQueue.Add((GameObject)obj);
 
         public static void DontDestroyOnLoad(Object target) =>
-            ((target as GameObject) ?? ((Component)target).gameObject).transform.root.gameObject.keepOnLoad = true;
-
-        public override string ToString() => name;
+            ((target as GameObject) ?? ((Component)target).gameObject).keepOnLoad = true;
     }
 
     public class GameObject : Object
@@ -90,7 +89,6 @@ namespace UnityEngine
             return c;
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
@@ -113,7 +111,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
@@ -125,15 +122,14 @@ namespace UnityEngine
         Transform parentTransform;
         public Vector3 position;
 
-        public Transform parent { get => parentTransform; set => SetParent(value); }
-        public Transform root => parentTransform == null ? this : parentTransform.root;
+        public Transform parent => parentTransform;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public int GetSiblingIndex() => parentTransform == null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
 
         public void SetParent(Transform newParent)
         {
-            if (parentTransform == null) Engine.roots.Remove(gameObject); else parentTransform.children.Remove(this);
+            Detach();
             parentTransform = newParent;
             if (newParent == null) Engine.roots.Add(gameObject); else newParent.children.Add(this);
         }
@@ -146,11 +142,7 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {
@@ -235,7 +227,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Color
@@ -262,8 +253,6 @@ namespace UnityEngine
             byte L(byte x, byte y) => (byte)(x + (y - x) * t);
             return new Color32(L(a.r, b.r), L(a.g, b.g), L(a.b, b.b), L(a.a, b.a));
         }
-
-        public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
     }
 
     public static class Random

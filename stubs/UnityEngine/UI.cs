@@ -81,7 +81,8 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Audio
 {
-    public class AudioMixer : Object { }
+    // HistoryManager names this namespace and calls nothing in it.
+    class AudioMixer { }
 }
 
 namespace UnityEngine.UI

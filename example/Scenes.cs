@@ -283,16 +283,16 @@ public static class Scenes
         random.tipCheck = Text(cashier, "TipCheck", "飲料完成?");
         Button(cashier, "Submit", random.checkDrink);
 
-        string[] stations = { "青茶", "垃圾桶", "綠茶", "紅茶", "烏龍茶", "RO水", "蒸汽機", "冰塊", "加料桌", "糖", "杯子", "冰箱", "收銀" };
-        for (int i = 0; i < stations.Length; i++)
+        for (int i = 0; i < Stations.Length; i++)
         {
-            var station = Go(stations[i], tag: "Machine");
+            var station = Go(Stations[i], tag: "Machine");
             station.transform.position = new Vector3(StationSpacing * (i + 1), 0);
             station.Add<Collider2D>();
         }
     }
 
-    /// <summary>Stations stand in a row this far apart, the first one step right of the player.</summary>
+    /// <summary>The stations PlayerControll names, in a row this far apart, the first one step right of the player.</summary>
+    public static readonly string[] Stations = { "青茶", "垃圾桶", "綠茶", "紅茶", "烏龍茶", "RO水", "蒸汽機", "冰塊", "加料桌", "糖", "杯子", "冰箱", "收銀" };
     public const float StationSpacing = 2;
 
     static void Report()

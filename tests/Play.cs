@@ -16,7 +16,6 @@ public static class Play
 {
     public static readonly Drink MilkTea = new("奶茶", "紅茶", "鮮奶", "珍珠", "紙杯", "冰飲", "蔗糖");
     public static readonly Drink GreenTea = new("綠茶", "綠茶", "X", "X", "塑膠杯", "冰飲", "黑糖");
-    static readonly string[] stations = { "青茶", "垃圾桶", "綠茶", "紅茶", "烏龍茶", "RO水", "蒸汽機", "冰塊", "加料桌", "糖", "杯子", "冰箱", "收銀" };
     static int at;
 
     /// <summary>A new game with no saved data, past the splash, on the title.</summary>
@@ -81,7 +80,7 @@ public static class Play
     /// <summary>Walks along the row of stations to the one named.</summary>
     public static string Walk(this Host host, string station)
     {
-        int to = Array.IndexOf(stations, station);
+        int to = Array.IndexOf(Scenes.Stations, station);
         string key = to > at ? "D" : "A";
         float seconds = Math.Abs(to - at) * Scenes.StationSpacing / 5;
         at = to;

@@ -42,6 +42,14 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
         public void Invoke(T0 arg0) => Call(arg0);
+
+        /// <summary>Sets a control's value and tells the listeners, when it changes.</summary>
+        internal void Set(ref T0 current, T0 value)
+        {
+            if (EqualityComparer<T0>.Default.Equals(current, value)) return;
+            current = value;
+            Invoke(value);
+        }
     }
 }
 
@@ -112,16 +120,7 @@ namespace UnityEngine.UI
         float current;
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
 
-        public float value
-        {
-            get => current;
-            set
-            {
-                if (current == value) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
-        }
+        public float value { get => current; set => onValueChanged.Set(ref current, value); }
     }
 
     public class Dropdown : UIBehaviour
@@ -132,16 +131,7 @@ namespace UnityEngine.UI
         public List<OptionData> options = new List<OptionData>();
         public UnityEvent<int> onValueChanged = new UnityEvent<int>();
 
-        public int value
-        {
-            get => current;
-            set
-            {
-                if (current == value) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
-        }
+        public int value { get => current; set => onValueChanged.Set(ref current, value); }
     }
 
     public struct UIVertex

@@ -5,6 +5,15 @@ using Xunit;
 /// <summary>The shop round: orders, stations, the cashier's check, pause and the round's end.</summary>
 public class RoundTests
 {
+    /// <summary>A round whose slot holds only this drink, at the open cashier.</summary>
+    static Host AtCashier(Drink drink)
+    {
+        var host = Play.Round(60, drink);
+        host.Walk("收銀");
+        host.Run("key Space");
+        return host;
+    }
+
     [Fact]
     public void RightDrinkScoresAPointAndWrongOneAMistake()
     {
@@ -83,9 +92,7 @@ public class RoundTests
     [Fact]
     public void MadeSugarMustCarryTheSugarType()
     {
-        var host = Play.Round(60, Play.GreenTea);
-        host.Walk("收銀");
-        host.Run("key Space");
+        var host = AtCashier(Play.GreenTea);
         Play.Right(Play.GreenTea);
         nowDrink.sugar = RandomDrink.Rsugar;
         Assert.Contains("Mistake: 1", host.Run("click Submit", "show"));
@@ -96,9 +103,7 @@ public class RoundTests
     [Fact]
     public void TwoToppingsCountInEitherOrder()
     {
-        var host = Play.Round(60, Play.MilkTea);
-        host.Walk("收銀");
-        host.Run("key Space");
+        var host = AtCashier(Play.MilkTea);
         RandomDrink.Rmaterial = "布丁";
         Play.Right(Play.MilkTea);
         nowDrink.material = "布丁 珍珠 ";
@@ -113,9 +118,7 @@ public class RoundTests
     [Fact]
     public void FridgeXAllowsNothingFromTheFridge()
     {
-        var host = Play.Round(60, Play.GreenTea);
-        host.Walk("收銀");
-        host.Run("key Space");
+        var host = AtCashier(Play.GreenTea);
         Play.Right(Play.GreenTea);
         nowDrink.refr = "鮮奶";
         Assert.Contains("Mistake: 1", host.Run("click Submit", "show"));

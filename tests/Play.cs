@@ -93,16 +93,16 @@ public static class Play
         return host.Run(new[] { "key Space" }.Concat(clicks.Select(c => "click " + c)).Append("click Close").ToArray());
     }
 
-    public static Drink Ordered(params Drink[] drinks) =>
-        drinks.Concat(new[] { MilkTea, GreenTea }).First(d => d.Name == RandomDrink.Rdrink);
+    /// <summary>The recipe's topping and the order's drawn one, leaving out none ("X" or "").</summary>
+    static string[] Toppings(Drink d) => new[] { d.Material, RandomDrink.Rmaterial }.Where(m => m != "X" && m != "").ToArray();
 
     /// <summary>Makes the ordered drink at the stations, then opens the cashier.</summary>
     public static void Make(this Host host)
     {
-        Drink d = Ordered();
+        Drink d = new[] { MilkTea, GreenTea }.First(r => r.Name == RandomDrink.Rdrink);
         host.Use(d.Tea, d.Tea);
         host.Use("冰塊", RandomDrink.Rice);
-        host.Use("加料桌", new[] { d.Material, RandomDrink.Rmaterial }.Where(m => m != "X" && m != "").ToArray());
+        host.Use("加料桌", Toppings(d));
         host.Use("糖", d.Sugar + RandomDrink.Rsugar);
         host.Use("杯子", d.Cup);
         if (d.Refr != "X") host.Use("冰箱", d.Refr);
@@ -118,6 +118,6 @@ public static class Play
         nowDrink.refr = d.Refr == "X" ? "" : d.Refr;
         nowDrink.ice = RandomDrink.Rice;
         nowDrink.sugar = d.Sugar + RandomDrink.Rsugar;
-        nowDrink.material = string.Concat(new[] { d.Material, RandomDrink.Rmaterial }.Where(m => m != "X" && m != "").Select(m => m + " "));
+        nowDrink.material = string.Concat(Toppings(d).Select(m => m + " "));
     }
 }

@@ -140,7 +140,8 @@ public class RoundTests
         host.Run(Play.Compose(Play.GreenTea));
         host.Run("click Save1", "click Back");
         host.Begin(60);
-        string ice = host.Use("冰塊") + host.Run("key Space", "show", "click Close");
+        host.Walk("冰塊");
+        string ice = host.Run("key Space", "show", "click Close");
         Assert.DoesNotContain("\"熱\"", ice);
         Assert.Contains("\"去冰\"", ice);
         host.Walk("蒸汽機");

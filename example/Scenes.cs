@@ -152,9 +152,9 @@ public static class Scenes
         factory.nameDrink = Input(form, "nameDrink");
         ToggleGroup Group(string name, params string[] toggles)
         {
-            var group = Go(name, form);
-            foreach (string toggle in toggles) Go(toggle, group).Add<Toggle>();
-            return group.Add<ToggleGroup>();
+            var group = Go(name, form).Add<ToggleGroup>();
+            foreach (string toggle in toggles) Go(toggle, group.gameObject).Add<Toggle>().group = group;
+            return group;
         }
         factory.iceGroup = Group("iceGroup", "冰飲", "熱飲", "冷熱皆可");
         factory.sugarGroup = Group("sugarGroup", "蔗糖", "黑糖", "蜂蜜");

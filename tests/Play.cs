@@ -50,7 +50,7 @@ public static class Play
 
     public static string[] Compose(Drink d) => new[] {
         $"click newTea/{d.Tea}", $"click newRefr/{d.Refr}", $"click newMaterial/{d.Material}", $"click newCup/{d.Cup}",
-        $"toggle {d.Ice}", $"toggle {d.Sugar}", $"type nameDrink {d.Name}", "click Add", $"toggle {d.Ice}", $"toggle {d.Sugar}" };
+        $"toggle {d.Ice}", $"toggle {d.Sugar}", $"type nameDrink {d.Name}", "click Add" };
 
     /// <summary>Saves the drinks into the slot from the editor, and goes back to the title.</summary>
     public static void Slot(this Host host, int slot, params Drink[] drinks)

@@ -57,16 +57,19 @@ public class RecipeTests
         var host = Play.Start();
         host.Run("click Recipe1", "click Drink", "click newTea/紅茶");
         Assert.Contains("newTea: 紅茶", host.Run("show"));
-        host.Run(Play.Compose(Play.MilkTea));
-        DrinkRec d = Assert.Single(MainFactory.DrinkDic);
-        Assert.Equal(("奶茶", "紅茶", "鮮奶", "珍珠", "紙杯", "冰飲", "蔗糖"), (d.drinksave, d.teasave, d.refrsave, d.materialsave, d.cupsave, d.icesave, d.sugarsave));
-        Assert.Equal(new[] { "奶茶" }, MainFactory.Drink);
+        var drinks = new[] { Play.MilkTea, Play.MilkTea with { Name = "熱奶茶", Ice = "熱飲", Sugar = "蜂蜜" },
+            Play.MilkTea with { Name = "黑糖奶茶", Ice = "冷熱皆可", Sugar = "黑糖" } };
+        host.Run(drinks.SelectMany(Play.Compose).ToArray());
+        DrinkRec d = MainFactory.DrinkDic[0];
+        Assert.Equal(("奶茶", "紅茶", "鮮奶", "珍珠", "紙杯"), (d.drinksave, d.teasave, d.refrsave, d.materialsave, d.cupsave));
+        Assert.Equal(drinks.Select(r => (r.Name, r.Ice, r.Sugar)), MainFactory.DrinkDic.Select(r => (r.drinksave, r.icesave, r.sugarsave)));
+        Assert.Equal(new[] { "奶茶", "熱奶茶", "黑糖奶茶" }, MainFactory.Drink);
         string shown = host.Run("show");
+        Assert.Equal(new[] { "冷熱皆可", "黑糖" }, shown.Split('\n').Where(l => l.EndsWith(": on")).Select(l => l[9..^4]));
         Assert.Contains("[button] Unit(Clone) \"奶茶\"", shown);
         Assert.Equal(4, shown.Split('\n').Count(l => l.EndsWith(": 目前的東西")));
         Assert.DoesNotContain("\"奶茶\"", host.Run("click Delete", "click 奶茶", "show"));
-        Assert.Empty(MainFactory.DrinkDic);
-        Assert.Empty(MainFactory.Drink);
+        Assert.Equal(new[] { "熱奶茶", "黑糖奶茶" }, MainFactory.Drink);
     }
 
     [Fact]

@@ -107,7 +107,24 @@ namespace UnityEngine.UI
 
     public class InputField : UIBehaviour { public string text = ""; }
 
-    public class Toggle : UIBehaviour { public bool isOn; }
+    public class Toggle : UIBehaviour
+    {
+        bool on;
+        /// <summary>The group whose other toggles go off when this one goes on.</summary>
+        public ToggleGroup group;
+
+        /// <summary>In a group, going on turns the others off, and the last one on stays on.</summary>
+        public bool isOn
+        {
+            get => on;
+            set
+            {
+                var others = group == null ? Enumerable.Empty<Toggle>() : group.ActiveToggles().Where(t => t != this).ToList();
+                on = value || group != null && !others.Any();
+                if (on) foreach (Toggle t in others) t.on = false;
+            }
+        }
+    }
 
     public class ToggleGroup : UIBehaviour
     {

@@ -32,10 +32,11 @@ public class BagUnit : MonoBehaviour
 
     public void GetString(){
         HistoryManager.thisString = this.gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text.ToString();
-        // The slot digit is read two characters after "譜". For example, if "譜" is at index 3, the
-        // digit is at index 5 and '2' - '0' gives 2. The code throws if "譜" is missing or the text
-        // is too short. A non-digit character gives a value outside 0-9.
-        var recipeHere = HistoryManager.thisString.IndexOf("譜") + 2;
+        // The slot digit is read two characters after the last "譜", so one in the trainee's name
+        // is passed over. For example, if "譜" is at index 3, the digit is at index 5 and '2' - '0'
+        // gives 2. The code throws if "譜" is missing or the text is too short. A non-digit
+        // character gives a value outside 0-9.
+        var recipeHere = HistoryManager.thisString.LastIndexOf("譜") + 2;
         HistoryManager.nowRecipe = HistoryManager.thisString[recipeHere] - '0';
         Debug.Log(HistoryManager.nowRecipe);
     }

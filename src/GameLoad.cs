@@ -26,13 +26,12 @@ public class GameLoad : MonoBehaviour
     public int LoadRecipe;
     private void Start()
     {
-        // Any slot other than 1, 2 or 3 sends the player back to the title scene.
+        // Any slot other than 1, 2 or 3, or one never saved, sends the player back to the title scene.
         LoadRecipe = IntiScreen.GameLoadRecipe;
         Debug.Log(LoadRecipe);
-        if(LoadRecipe == 1) 
+        if(LoadRecipe == 1 && PlayerPrefs.HasKey("Recipe1")) 
         {
             DrinkData _Data = new DrinkData();
-            // If the slot was never saved, FromJson returns null and the field reads below throw.
             _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe1"));
             IceLoad = _Data.iceWhat;
             SugarLoad = _Data.sugarWhat;
@@ -54,7 +53,7 @@ public class GameLoad : MonoBehaviour
             }
             ReFlash();
         }
-        else if(LoadRecipe == 2) 
+        else if(LoadRecipe == 2 && PlayerPrefs.HasKey("Recipe2")) 
         {
             DrinkData _Data = new DrinkData();
             _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe2"));
@@ -77,7 +76,7 @@ public class GameLoad : MonoBehaviour
             ReFlash();
 
         }
-        else if(LoadRecipe == 3) 
+        else if(LoadRecipe == 3 && PlayerPrefs.HasKey("Recipe3")) 
         {
             DrinkData _Data = new DrinkData();
             _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe3"));

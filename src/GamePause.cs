@@ -26,8 +26,8 @@ public class GamePause : MonoBehaviour
     }
      public void PauseGame()
      {
-         // With no window assigned, P does nothing.
-         if (PauseWindow != null)
+         // With no window assigned, or once the round is over and time stopped, P does nothing.
+         if (PauseWindow != null && Time.timeScale != 0)
          {
              PauseWindow.SetActive(true);
              Time.timeScale = 0f;

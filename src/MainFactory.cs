@@ -318,18 +318,21 @@ public class MainFactory : MonoBehaviour
     }
     
     /// <summary>
-    /// Chooses the slot that GameLoad.Start will read in the play scene.
+    /// Chooses the slot that GameLoad.Start will read in the play scene, and leaves practice mode.
     /// </summary>
     public void Load1(){
         IntiScreen.GameLoadRecipe = 1;
+        IntiScreen.practice = false;
     }
 
     public void Load2(){
         IntiScreen.GameLoadRecipe = 2;
+        IntiScreen.practice = false;
     }
 
     public void Load3(){
         IntiScreen.GameLoadRecipe = 3;
+        IntiScreen.practice = false;
     }
 
     private string getToggle(ToggleGroup group)

@@ -92,7 +92,8 @@ public class RandomDrink : MonoBehaviour
             // An ice value other than the three passes through unchanged.
             ice=GameLoad.IceLoad[UnityEngine.Random.Range(0, GameLoad.IceLoad.Count)];
         }else if(ice=="熱飲"){
-            ice=GameLoad.HotLoad[UnityEngine.Random.Range(0, GameLoad.HotLoad.Count)];
+            // With no "熱" or "溫" in the slot's ice list, the hot drink takes no ice.
+            ice=GameLoad.HotLoad.Count>0 ? GameLoad.HotLoad[UnityEngine.Random.Range(0, GameLoad.HotLoad.Count)] : "";
         }else if(ice=="冷熱皆可"){
             templst.AddRange(GameLoad.IceLoad);
             templst.AddRange(GameLoad.HotLoad);

@@ -12,12 +12,17 @@ public class SoundControl : MonoBehaviour
     //取得音源
     private AudioSource audioSource;
 
-    private bool muteState;
-    private float preVolume;
+    // Static, so the mute and the volume to restore outlast a visit to another scene.
+    private static bool muteState;
+    private static float preVolume;
     // Start is called before the first frame update
     void Start()
     {
         audioSource = GameObject.FindGameObjectWithTag("Sound").GetComponent<AudioSource>();
+        if (muteState)
+        {
+            muteImage.sprite = Resources.Load<Sprite>("mute");
+        }
     }
 
     // Update is called once per frame

@@ -18,11 +18,11 @@ public class TextGradient : BaseMeshEffect
         {
             UIVertex vertex = new UIVertex();
             vh.PopulateUIVertex(ref vertex,i);
-            if(topY == -1)
+            if(i == 0)
             {
                 topY = vertex.position.y;
             }
-            if (bottomY == -1)
+            if (i == 0)
             {
                 bottomY = vertex.position.y;
             }

@@ -18,8 +18,9 @@ public class TimeUp : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        m_min=TimeSet.set_min;
-        m_sec=TimeSet.set_sec;
+        // Seconds above 59 carry into the minutes, so 0:90 shows as 01:30.
+        m_min=TimeSet.set_min+TimeSet.set_sec/60;
+        m_sec=TimeSet.set_sec%60;
         StartCoroutine("Countdown");
         
     }
@@ -39,7 +40,7 @@ public class TimeUp : MonoBehaviour
                 m_min--;
                 m_sec = 59;}
             else if((m_sec < 0) && (m_min == 0)){
-                // With seconds above 59 and minutes at zero the display clamps at 00.
+                // The display never shows a negative second.
                 m_sec = 0;    
             }
             m_timer.text = string.Format("{0}:{1}", m_min.ToString("00"),m_sec.ToString("00"));

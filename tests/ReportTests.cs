@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>The history of rounds, practice of the drinks missed, and the parts no button runs.</summary>
 public class ReportTests
 {
-    /// <summary>Amy misses one drink on slot 1, then two on slot 2; opens the report.</summary>
+    /// <summary>Amy misses one drink on slot 1, then 家譜 two on slot 2; opens the report.</summary>
     static Host TwoRounds(out string amyMissed)
     {
         var host = Play.Start();
@@ -17,7 +17,7 @@ public class ReportTests
         amyMissed = RandomDrink.Rdrink;
         host.Run("wait 3", "click Title");
         host.Slot(2, Play.GreenTea);
-        host.Begin(7, null, 2);
+        host.Begin(7, "家譜", 2);
         host.Walk("收銀");
         host.Run("key Space", "click Submit", "click Submit", "wait 3", "click Report");
         return host;
@@ -29,7 +29,7 @@ public class ReportTests
         var host = TwoRounds(out _);
         string shown = host.Run("show");
         Assert.Contains("使用者:Amy  使用食譜:1  時間(總秒數):7  正確:0  錯誤:1", shown);
-        Assert.Contains("使用者:Amy  使用食譜:2  時間(總秒數):7  正確:0  錯誤:2", shown);
+        Assert.Contains("使用者:家譜  使用食譜:2  時間(總秒數):7  正確:0  錯誤:2", shown);
         shown = host.Run("click 使用食譜:2", "show");
         Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("飲品:")));
         Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("飲品:綠茶") && l.Contains("是否正確:錯誤")));
@@ -60,6 +60,9 @@ public class ReportTests
         Assert.Equal(new[] { missed }, GameLoad.DrinkLoad);
         Assert.Equal(missed, Assert.Single(GameLoad.DrinkDicLoad).drinksave);
         Assert.Contains("飲品:" + missed, host.Run("show"));
+        MainFactory.GameSetRecipe = 0; // as in a run that never opened the editor
+        host.Run("wait 8", "click Title", "click Load", "click Load1", "click Back", "click Start");
+        Assert.Equal(new[] { "奶茶", "綠茶" }, GameLoad.DrinkLoad);
     }
 
     [Fact]
@@ -68,15 +71,15 @@ public class ReportTests
         Play.Start();
         var gradient = Play.Object("Title").GetComponent<TextGradient>();
         var mesh = new VertexHelper();
-        foreach (float y in new[] { 5f, 20f, 0f }) mesh.AddVert(new UIVertex { position = new Vector3(0, y) });
+        foreach (float y in new[] { 5f, 20f, 0f, -1f, 19f }) mesh.AddVert(new UIVertex { position = new Vector3(0, y) });
         gradient.ModifyMesh(mesh);
-        var shades = Enumerable.Range(0, 3).Select(i =>
+        var shades = Enumerable.Range(0, 5).Select(i =>
         {
             var v = new UIVertex();
             mesh.PopulateUIVertex(ref v, i);
             return v.color.r;
         });
-        Assert.Equal(new byte[] { 63, 255, 0 }, shades);
+        Assert.Equal(new byte[] { 72, 255, 12, 0, 242 }, shades);
     }
 
     [Fact]

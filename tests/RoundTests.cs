@@ -75,6 +75,9 @@ public class RoundTests
         string missed = RandomDrink.Rdrink;
         host.Run("wait 4");
         Assert.Contains("[button] Report", host.Run("show"));
+        host.Run("click Close", "key P", "key P", "key A 0.4");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(26, Play.Object("Player").transform.position.x, 3);
         var round = Newtonsoft.Json.JsonConvert.DeserializeObject<PlayerData[]>(JsonUtility.FromJson<PlayerList>(PlayerPrefs.GetString("playerlist")).playerdata).Single();
         Assert.Equal(("Amy", 1, 8, 0, 1), (round.PlayerName, round.PlayerRecipe, round.PlayerTime, round.PlayerCorrect, round.PlayerMistake));
         var drink = Newtonsoft.Json.JsonConvert.DeserializeObject<PlayerReport[]>(round.PlayerDrink).Single();
@@ -86,7 +89,21 @@ public class RoundTests
     {
         var host = Play.Start();
         Assert.Contains("== Screen_Title ==", host.Run("click Start"));
+        host.Slot(1, Play.GreenTea);
+        host.Begin(1);
+        host.Run("wait 3", "click Title", "click Load", "click Load3", "click Back");
+        Assert.Contains("== Screen_Title ==", host.Run("click Start"));
         Assert.Equal("Screen_Title", Play.Scene);
+    }
+
+    [Fact]
+    public void HotDrinkWithNoHotOptionsIsOrderedWithoutIce()
+    {
+        var hot = Play.GreenTea with { Ice = "熱飲" };
+        var host = AtCashier(hot);
+        Assert.Equal("", RandomDrink.Rice);
+        Play.Right(hot);
+        Assert.Contains("Correct: 1", host.Run("click Submit", "show"));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class StartTests
         var music = GameObject.FindGameObjectWithTag("Sound").GetComponent<AudioSource>();
         host.Run("slide Volume 0.4");
         Assert.Equal(0.4f, music.volume);
-        Assert.Contains("[image] Mute: mute", host.Run("click Mute", "show"));
+        Assert.Contains("[image] Mute: mute", host.Run("click Mute", "click Setting", "click Back", "show"));
         Assert.Equal(0f, music.volume);
         Assert.Contains("[image] Mute: unmute", host.Run("click Mute", "show"));
         Assert.Equal(0.4f, music.volume);
@@ -75,8 +75,8 @@ public class StartTests
     {
         var host = Play.Start();
         host.Slot(1, Play.GreenTea);
-        host.Run("click Load", "click Load1", "click Back", "click Setting", "type Input_Min 2", "type Input_Sec 30", "click SetTime");
-        Assert.Contains("show_Min: 2\nshow_Sec: 30", host.Run("show"));
+        host.Run("click Load", "click Load1", "click Back", "click Setting", "type Input_Min 1", "type Input_Sec 90", "click SetTime");
+        Assert.Contains("show_Min: 1\nshow_Sec: 90", host.Run("show"));
         Assert.Contains("Timer: 02:30", host.Run("click Back", "click Start", "show"));
     }
 

@@ -22,6 +22,8 @@ namespace UnityEngine
 
         public static string GetString(string key) => Read().TryGetValue(key, out string value) ? value : "";
 
+        public static bool HasKey(string key) => Read().ContainsKey(key);
+
         public static void SetString(string key, string value)
         {
             var prefs = Read();

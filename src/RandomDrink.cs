@@ -113,13 +113,17 @@ public class RandomDrink : MonoBehaviour
     }
 
     public void checkDrink(){
+        // While paused, or once the round is over, time is stopped and no drink is checked.
+        if(Time.timeScale == 0){
+            return;
+        }
         if(checkAll()){
             Score.correct_score++;
             GameReporter.AddCorrectDrink();
             // Correct drinks clear the counter and move on; wrong ones keep it for another try.
             nowDrink.clearDrink();
             cachier.SetActive(false);
-            // Restores time in case the cashier panel froze it.
+            // Time is running here, as a stopped time returned above; this keeps it at normal speed.
             Time.timeScale = 1f;
             YesCorrect();
             changeDrink();

@@ -75,6 +75,8 @@ public class RoundTests
         string missed = RandomDrink.Rdrink;
         host.Run("wait 4");
         Assert.Contains("[button] Report", host.Run("show"));
+        Play.Right(new[] { Play.MilkTea, Play.GreenTea }.First(d => d.Name == missed));
+        Assert.Contains("Correct: 0", host.Run("click Submit", "show"));
         host.Run("click Close", "key P", "key P", "key A 0.4");
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(26, Play.Object("Player").transform.position.x, 3);

@@ -21,9 +21,6 @@ public class TextGradient : BaseMeshEffect
             if(i == 0)
             {
                 topY = vertex.position.y;
-            }
-            if (i == 0)
-            {
                 bottomY = vertex.position.y;
             }
             if(vertex.position.y > topY)

@@ -27,11 +27,11 @@ public class BagUnit : MonoBehaviour
     public void Choosed()
     {
         
-        (this.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.GetComponent<Text>() as Text).text = this.gameObject.transform.GetChild(0).GetComponent<Text>().text;
+        this.transform.parent.parent.parent.GetComponent<Text>().text = this.transform.GetChild(0).GetComponent<Text>().text;
     }
 
     public void GetString(){
-        HistoryManager.thisString = this.gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text.ToString();
+        HistoryManager.thisString = this.transform.GetChild(0).GetComponent<Text>().text;
         // The slot digit is read two characters after the last "譜", so one in the trainee's name
         // is passed over. For example, if "譜" is at index 3, the digit is at index 5 and '2' - '0'
         // gives 2. The code throws if "譜" is missing or the text is too short. A non-digit

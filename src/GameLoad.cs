@@ -31,8 +31,7 @@ public class GameLoad : MonoBehaviour
         Debug.Log(LoadRecipe);
         if(LoadRecipe == 1 && PlayerPrefs.HasKey("Recipe1")) 
         {
-            DrinkData _Data = new DrinkData();
-            _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe1"));
+            DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe1"));
             IceLoad = _Data.iceWhat;
             SugarLoad = _Data.sugarWhat;
             CupLoad = _Data.cupWhat;
@@ -48,15 +47,13 @@ public class GameLoad : MonoBehaviour
             }
             else if(!IntiScreen.practice) {
                 DrinkLoad = _Data.drinkWhat;
-                var DrinkDic_string = _Data.objectWhat;
-                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
             ReFlash();
         }
         else if(LoadRecipe == 2 && PlayerPrefs.HasKey("Recipe2")) 
         {
-            DrinkData _Data = new DrinkData();
-            _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe2"));
+            DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe2"));
             IceLoad = _Data.iceWhat;
             SugarLoad = _Data.sugarWhat;
             CupLoad = _Data.cupWhat;
@@ -70,16 +67,14 @@ public class GameLoad : MonoBehaviour
             }
             else if(!IntiScreen.practice) {
                 DrinkLoad = _Data.drinkWhat;
-                var DrinkDic_string = _Data.objectWhat;
-                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
             ReFlash();
 
         }
         else if(LoadRecipe == 3 && PlayerPrefs.HasKey("Recipe3")) 
         {
-            DrinkData _Data = new DrinkData();
-            _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe3"));
+            DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe3"));
             // This first assignment is overwritten in both branches below.
             DrinkLoad = _Data.drinkWhat;
             IceLoad = _Data.iceWhat;
@@ -95,8 +90,7 @@ public class GameLoad : MonoBehaviour
             }
             else if(!IntiScreen.practice) {
                 DrinkLoad = _Data.drinkWhat;
-                var DrinkDic_string = _Data.objectWhat;
-                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+                DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
             ReFlash();
         }

@@ -138,8 +138,7 @@ public class MainFactory : MonoBehaviour
             saveRecipe1();
             LoadRecipe1();
         }
-        DrinkData _Data = new DrinkData();
-        _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe1"));
+        DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe1"));
         // Loading replaces the static lists with new instances. Older references, such as
         // GameLoad's lists, stop following later edits.
         Drink = _Data.drinkWhat;
@@ -149,8 +148,7 @@ public class MainFactory : MonoBehaviour
         Tea = _Data.teaWhat;
         Refr = _Data.refrWhat;
         Material = _Data.materialWhat;
-        var DrinkDic_string = _Data.objectWhat;
-        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
         // Loading a saved set always leaves practice mode.
         IntiScreen.practice = false;
     }
@@ -174,8 +172,7 @@ public class MainFactory : MonoBehaviour
             saveRecipe2();
             LoadRecipe2();
         }
-        DrinkData _Data = new DrinkData();
-        _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe2"));
+        DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe2"));
         Drink = _Data.drinkWhat;
         Ice = _Data.iceWhat;
         Sugar = _Data.sugarWhat;
@@ -183,8 +180,7 @@ public class MainFactory : MonoBehaviour
         Tea = _Data.teaWhat;
         Refr = _Data.refrWhat;
         Material = _Data.materialWhat;
-        var DrinkDic_string = _Data.objectWhat;
-        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
         IntiScreen.practice = false;
     }
 
@@ -207,8 +203,7 @@ public class MainFactory : MonoBehaviour
             saveRecipe3();
             LoadRecipe3();
         }
-        DrinkData _Data = new DrinkData();
-        _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe3"));
+        DrinkData _Data = JsonUtility.FromJson<DrinkData>(PlayerPrefs.GetString("Recipe3"));
         Drink = _Data.drinkWhat;
         Ice = _Data.iceWhat;
         Sugar = _Data.sugarWhat;
@@ -216,8 +211,7 @@ public class MainFactory : MonoBehaviour
         Tea = _Data.teaWhat;
         Refr = _Data.refrWhat;
         Material = _Data.materialWhat;
-        var DrinkDic_string = _Data.objectWhat;
-        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(DrinkDic_string);
+        DrinkDic = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
         IntiScreen.practice = false;
     }
 

@@ -9,19 +9,19 @@ public class GamePause : MonoBehaviour
 {
     public Button PauseButton;
     public GameObject PauseWindow;
-    bool pas;
+    bool paused;
     private void Update()
     {
-        if (Input.GetKeyDown(KeyCode.P) && !pas){
+        if (Input.GetKeyDown(KeyCode.P) && !paused){
             PauseGame();
         }
-        else if (Input.GetKeyDown(KeyCode.P) && pas)
+        else if (Input.GetKeyDown(KeyCode.P) && paused)
         {
             StartGame();
         }
         // Resyncs the flag when other code sets timeScale back to 1.
         if(Time.timeScale == 1){
-            pas = false;
+            paused = false;
         }
     }
      public void PauseGame()
@@ -31,7 +31,7 @@ public class GamePause : MonoBehaviour
          {
              PauseWindow.SetActive(true);
              Time.timeScale = 0f;
-             pas = true;
+             paused = true;
          }
     }
     
@@ -41,7 +41,7 @@ public class GamePause : MonoBehaviour
         {
             PauseWindow.SetActive(false);
             Time.timeScale = 1f;
-            pas = false;
+            paused = false;
         }
     }
 }

@@ -49,7 +49,7 @@ public class GameLoad : MonoBehaviour
                 DrinkLoad = _Data.drinkWhat;
                 DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
-            ReFlash();
+            Refresh();
         }
         else if(LoadRecipe == 2 && PlayerPrefs.HasKey("Recipe2")) 
         {
@@ -69,7 +69,7 @@ public class GameLoad : MonoBehaviour
                 DrinkLoad = _Data.drinkWhat;
                 DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
-            ReFlash();
+            Refresh();
 
         }
         else if(LoadRecipe == 3 && PlayerPrefs.HasKey("Recipe3")) 
@@ -92,7 +92,7 @@ public class GameLoad : MonoBehaviour
                 DrinkLoad = _Data.drinkWhat;
                 DrinkDicLoad = JsonConvert.DeserializeObject<List<DrinkRec>>(_Data.objectWhat);
             }
-            ReFlash();
+            Refresh();
         }
         else 
         {
@@ -104,7 +104,7 @@ public class GameLoad : MonoBehaviour
     /// Moves "熱" and "溫" out of the ice options into HotLoad for the steam machine. It hides the
     /// base teas and "X", and resets the score for a new round.
     /// </summary>
-    private void ReFlash()
+    private void Refresh()
     {
         HotLoad.Clear();
         // The checks have to run before the removals, or HotLoad would always end up empty.

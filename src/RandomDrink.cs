@@ -140,27 +140,27 @@ public class RandomDrink : MonoBehaviour
     }
 
     bool checkAll(){
-        bool check=false;
-        string check2="";
+        bool materialsMatch=false;
+        string recipeMaterial="";
         // The recipe's fixed topping plus the random one form the expected pair; "X" becomes
         // empty.
         if(RandomDic.materialsave=="X"){
-            check2="";
+            recipeMaterial="";
         }else{
-            check2=RandomDic.materialsave;
+            recipeMaterial=RandomDic.materialsave;
         }
-        Debug.Log(Rmaterial+"and "+check2);
-        string[] temp1=new string[]{Rmaterial,check2};  
-        string[] temp2=new string[]{"",""};   
+        Debug.Log(Rmaterial+"and "+recipeMaterial);
+        string[] orderMaterials=new string[]{Rmaterial,recipeMaterial};  
+        string[] madeMaterials=new string[]{"",""};   
         if(nowDrink.material!=""){
             // Split by single space: "A B " gives three parts, "A " gives two with the second
             // empty, matching a one-topping pair.
-            temp2=nowDrink.material.Split (' ');
+            madeMaterials=nowDrink.material.Split (' ');
         }
-        Debug.Log(temp1[0]+"and- "+temp1[1]);
+        Debug.Log(orderMaterials[0]+"and- "+orderMaterials[1]);
         // Either order of the two toppings counts as correct.
-        if((temp2[0] == temp1[0] && temp2[1] == temp1[1]) || (temp2[0] == temp1[1] && temp2[1] == temp1[0])){
-            check=true;
+        if((madeMaterials[0] == orderMaterials[0] && madeMaterials[1] == orderMaterials[1]) || (madeMaterials[0] == orderMaterials[1] && madeMaterials[1] == orderMaterials[0])){
+            materialsMatch=true;
         }
         // The made sugar must carry the type prefix removed in randomSugar.
         if(nowDrink.sugar!=nowsugarCheck+Rsugar){
@@ -180,7 +180,7 @@ public class RandomDrink : MonoBehaviour
         if(RandomDic.refrsave!=nowDrink.refr && RandomDic.refrsave!="X"){
             return false;
         }
-        if(check==false){
+        if(materialsMatch==false){
             return false;
         }
         return true;

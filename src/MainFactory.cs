@@ -74,7 +74,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, first part focus on drink
     public void AddDrink()
     {   
         // A drink is only saved once it has a new name and none of the four pickers still shows
@@ -215,7 +214,6 @@ public class MainFactory : MonoBehaviour
         IntiScreen.practice = false;
     }
 
-    //trying to get addition data to be saved, second part focus on ice
     public void AddIce()
     {
         // Blank and duplicate names are skipped. RecipeManager.add then makes the button through
@@ -229,7 +227,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, third part focus on sugar
     public void AddSugar()
     {
         if (nameSugar.text != "" && !Sugar.Contains(nameSugar.text))//防止使用者輸入空的..
@@ -241,7 +238,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, fourth part focus on cup
     public void AddCup()
     {
         if (nameCup.text != "" && !Cup.Contains(nameCup.text))//防止使用者輸入空的..
@@ -253,7 +249,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, fifth part focus on tea
     public void AddTea()
     {
 
@@ -266,7 +261,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, sixth part focus on refrigerator
     public void AddRefr()
     {
         if (nameRefr.text != "" && !Refr.Contains(nameRefr.text))//防止使用者輸入空的..
@@ -278,7 +272,6 @@ public class MainFactory : MonoBehaviour
         }
     }
 
-    //trying to get addition data to be saved, seventh part focus on material
     public void AddMaterial()
     {
         if (nameMaterial.text != "" && !Material.Contains(nameMaterial.text))//防止使用者輸入空的..
